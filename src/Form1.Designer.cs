@@ -78,7 +78,7 @@ namespace Post
             this.SuccessLabelB.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(110)))), ((int)(((byte)(110)))), ((int)(((byte)(255)))));
             this.SuccessLabelB.Location = new System.Drawing.Point(176, 148);
             this.SuccessLabelB.Name = "SuccessLabelB";
-            this.SuccessLabelB.Size = new System.Drawing.Size(74, 12);
+            this.SuccessLabelB.Size = new System.Drawing.Size(74, 14);
             this.SuccessLabelB.TabIndex = 673;
             this.SuccessLabelB.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
@@ -87,7 +87,7 @@ namespace Post
             this.FailLabelB.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(110)))), ((int)(((byte)(110)))));
             this.FailLabelB.Location = new System.Drawing.Point(176, 160);
             this.FailLabelB.Name = "FailLabelB";
-            this.FailLabelB.Size = new System.Drawing.Size(74, 12);
+            this.FailLabelB.Size = new System.Drawing.Size(74, 14);
             this.FailLabelB.TabIndex = 674;
             this.FailLabelB.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
@@ -167,7 +167,7 @@ namespace Post
             this.SkipLabelB.ForeColor = System.Drawing.Color.LimeGreen;
             this.SkipLabelB.Location = new System.Drawing.Point(176, 172);
             this.SkipLabelB.Name = "SkipLabelB";
-            this.SkipLabelB.Size = new System.Drawing.Size(74, 12);
+            this.SkipLabelB.Size = new System.Drawing.Size(74, 14);
             this.SkipLabelB.TabIndex = 687;
             this.SkipLabelB.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 

@@ -415,7 +415,7 @@ namespace Post
                 }
             }
             Pause();
-            if (ProgressDialog_.Canceled) { return; }
+            if (ProgressDialog_.Canceled) { ProgressDialog_.Dispose(); return; }
 
             //移動//
             ProgressDialog_.Maximum = __List2_.Count;
@@ -551,7 +551,7 @@ namespace Post
             }//同じだった場合、List1と2から削除
 
             Pause();
-            if (ProgressDialog_.Canceled) { return; }
+            if (ProgressDialog_.Canceled) { ProgressDialog_.Dispose(); return; }
 
             //コピー//
             ProgressDialog_.Maximum = __List2_.Count;
@@ -741,7 +741,7 @@ namespace Post
                 }
             }
             Pause();
-            if (ProgressDialog_.Canceled) { return; }
+            if (ProgressDialog_.Canceled) { ProgressDialog_.Dispose(); return; }
 
             //移動//
             ProgressDialog_.Maximum = __List2_.Count;
@@ -937,7 +937,7 @@ namespace Post
             }
 
             Pause();
-            if (ProgressDialog_.Canceled) { return; }
+            if (ProgressDialog_.Canceled) { ProgressDialog_.Dispose(); return; }
 
             //コピー//
             ProgressDialog_.Maximum = __List2_.Count;
@@ -1130,7 +1130,7 @@ namespace Post
                 }
             }
             Pause();
-            if (ProgressDialog_.Canceled) { return; }
+            if (ProgressDialog_.Canceled) { ProgressDialog_.Dispose(); return; }
 
             //移動//
             ProgressDialog_.Maximum = __List2_.Count;
@@ -1259,7 +1259,7 @@ namespace Post
             }
 
             Pause();
-            if (ProgressDialog_.Canceled) { return; }
+            if (ProgressDialog_.Canceled) { ProgressDialog_.Dispose(); return; }
 
             //コピー//
             ProgressDialog_.Maximum = __List2_.Count;
