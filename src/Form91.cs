@@ -38,14 +38,11 @@ namespace Post
             : base()
         {
             InitializeComponent();
-            if (Form1.__LanguageForm91_.Count == 5)
-            {
-                OpenCheckBox1.Text = Form1.__LanguageForm91_[0];
-                OpenCheckBox2.Text = Form1.__LanguageForm91_[1];
-                OpenCheckBox3.Text = Form1.__LanguageForm91_[2];
-                IntervalLabel.Text = Form1.__LanguageForm91_[3];
-                StartupCheckBox.Text = Form1.__LanguageForm91_[4];
-            }
+            OpenCheckBox1.Text = Form1.__LanguageForm91_[0];
+            OpenCheckBox2.Text = Form1.__LanguageForm91_[1];
+            OpenCheckBox3.Text = Form1.__LanguageForm91_[2];
+            IntervalLabel.Text = Form1.__LanguageForm91_[3];
+            StartupCheckBox.Text = Form1.__LanguageForm91_[4];
             __List1_.Clear();
             try
             {
