@@ -35,6 +35,7 @@ namespace Post
                 thread.ApartmentState = ApartmentState.STA;
                 thread.Start();
                 startEvent.WaitOne();
+                startEvent.Close();
             }
             public void Show()
             {
@@ -66,7 +67,7 @@ namespace Post
             }
             public void Dispose()
             {
-                form.Invoke(new MethodInvoker(form.Dispose));
+                if (form != null && !closing) { form.Invoke(new MethodInvoker(form.Dispose)); }//Close後はRunが破棄する
             }
             private void SetProgressValue()
             {

@@ -20,7 +20,7 @@ namespace Post
 
         public static string __FormClosingAllText_;
         public static string __Language_;
-        static string __LanguageAllText_;
+        static string __LanguageAllText_ = "";
         public static List<string> __LanguageForm91_ = new List<string>();
         static bool __Open1_;
         static bool __Open2_;
@@ -93,9 +93,9 @@ namespace Post
             __CharList_.Add('y');
             __CharList_.Add('z');
 
-            ReadConfig(); ControlFormat2();
+            ReadConfig();
             if (__FormClosingAllText_ == "") { this.Close(); return; }
-            ReadPost1(); ReadPost2(); _Starting_ = false;
+            ControlFormat2(); ReadPost1(); ReadPost2(); _Starting_ = false;
             if (__Startup_) { OpenButton.PerformClick(); }
         }
 
@@ -141,6 +141,7 @@ namespace Post
             while (true)
             {
                 try { __StArray_ = Alphaleonis.Win32.Filesystem.File.ReadAllLines("Post 1.utf8"); break; }
+                catch (FileNotFoundException) { __StArray_ = new string[0]; break; }//無い場合、空のリストとする
                 catch (IOException) { Thread.Sleep(1000); continue; }//コピー中などで実行不可能な場合、待つ
             }
             for (_1_ = 1, _2_ = 1; _1_ <= __StArray_.Length; _1_++)
@@ -177,6 +178,7 @@ namespace Post
             while (true)
             {
                 try { __StArray_ = Alphaleonis.Win32.Filesystem.File.ReadAllLines("Post 2.utf8"); break; }
+                catch (FileNotFoundException) { __StArray_ = new string[0]; break; }//無い場合、空のリストとする
                 catch (IOException) { Thread.Sleep(1000); continue; }//コピー中などで実行不可能な場合、待つ
             }
             for (_1_ = 1, _2_ = 1; _1_ <= __StArray_.Length; _1_++)
@@ -841,7 +843,6 @@ namespace Post
                                 break;
                         }
                     }
-                    continue;
                 }
                 else//移動先に存在しなかったら、そのまま移動する。
                 {
@@ -993,7 +994,6 @@ namespace Post
                             { _Fail_++; }
                             break;
                     }
-                    continue;
                 }
                 else//移動先に存在しなかったら、そのままコピーする。
                 {

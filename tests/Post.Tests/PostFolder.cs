@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -77,6 +78,14 @@ namespace Post.Tests
                 Set(typeof(Form1), "_Starting_", false);
             };
             Form.Show();
+        }
+
+        // a notepad that records what it is asked to open into opened.log; its folder, to go first on PATH
+        protected string RecordingNotepad()
+        {
+            Write("bin/notepad", "#!/bin/sh\necho \"$*\" >> \"" + PathOf("opened.log") + "\"\n");
+            Process.Start("chmod", "+x \"" + PathOf("bin/notepad") + "\"").WaitForExit();
+            return PathOf("bin");
         }
 
         protected Control Find(string name) { return Form.Controls.Find(name, true)[0]; }

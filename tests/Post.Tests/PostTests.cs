@@ -30,20 +30,31 @@ namespace Post.Tests
 
         // Form1_Load itself, as a user starts it: Post.exe run from a copy of its folder
         [Fact]
-        public void Start_RenamesAnOldLanguagesFolder_AndClosesWithoutIni()
+        public void Start_RenamesAnOldLanguagesFolder_ClosesWithoutIni_AndStartsWithoutListsOrLanguages()
         {
             string app = PathOf("app");
             Write("app/Languages/English.utf8", English);
             foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory).Where(f => f.EndsWith(".dll") || Path.GetFileName(f).StartsWith("Post.exe")))
             { File.Copy(file, Path.Combine(app, Path.GetFileName(file))); }
-            using (Process post = Process.Start(new ProcessStartInfo("mono", "Post.exe") { WorkingDirectory = app, UseShellExecute = false }))
+            ProcessStartInfo start = new ProcessStartInfo("mono", "Post.exe") { WorkingDirectory = app, UseShellExecute = false, RedirectStandardOutput = true };
+            using (Process post = Process.Start(start))
             {
                 bool closed = post.WaitForExit(60000);
                 if (!closed) { post.Kill(); }
                 Assert.True(closed && post.ExitCode == 0);
+                Assert.Equal("", post.StandardOutput.ReadToEnd());
             }
             Assert.Equal(English, Read("app/Language/English.utf8"));
             Assert.False(Directory.Exists(PathOf("app/Languages")));
+            // with ini.utf8 but no list file and no language, Post starts and opens the lists at start-up
+            Directory.Delete(PathOf("app/Language"), true);
+            Write("app/ini.utf8", Ini().Replace("Startup\tFalse", "Startup\tTrue"));
+            start.EnvironmentVariables["PATH"] = RecordingNotepad() + ":" + start.EnvironmentVariables["PATH"];
+            using (Process post = Process.Start(start))
+            {
+                try { Until(() => File.Exists(PathOf("opened.log")) && File.ReadAllLines(PathOf("opened.log")).Length == 2); }
+                finally { if (!post.HasExited) { post.Kill(); } }
+            }
         }
 
         [Fact]
@@ -126,10 +137,8 @@ namespace Post.Tests
         public void OpenButton_HandsTheListsToNotepad_InOrder()
         {
             Write("ini.utf8", Ini(wait: "300", open3: "True"));
-            Write("bin/notepad", "#!/bin/sh\necho \"$*\" >> \"" + PathOf("opened.log") + "\"\n");
-            Process.Start("chmod", "+x \"" + PathOf("bin/notepad") + "\"").WaitForExit();
             string path = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", PathOf("bin") + ":" + path);
+            Environment.SetEnvironmentVariable("PATH", RecordingNotepad() + ":" + path);
             try
             {
                 Start();
@@ -194,6 +203,7 @@ namespace Post.Tests
             Assert.False(File.Exists(PathOf("a/y.txt")));
             Assert.Equal("0/0/0", Counts());
             Assert.Empty(Application.OpenForms.OfType<Form2>());
+            new Form1.ProgressDialog().Dispose();//a dialog never shown is disposed quietly
         }
     }
 }
